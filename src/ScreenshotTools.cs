@@ -20,9 +20,8 @@ public class ScreenshotTools : MonoBehaviour {
 
 		if( Input.GetKeyDown( keyCode ) ) {
 
-			// extension already contains a dot and another dot is added, so the default name ends
-			// in "..png".
-			string filepath = path + "/" + shotName + "_" + Time.realtimeSinceStartup + "." + extension;
+			// extension already holds its dot.
+			string filepath = path + "/" + shotName + "_" + Time.realtimeSinceStartup + extension;
 
 			Application.CaptureScreenshot( filepath, superSize );
 

@@ -1,0 +1,7 @@
+/// <summary>
+/// Whether a game is going on.
+/// </summary>
+public enum GameState {
+	Idle,
+	Running
+}

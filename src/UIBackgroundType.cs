@@ -1,0 +1,7 @@
+/// <summary>
+/// Dark is Home's background; the other screens share the Light one.
+/// </summary>
+public enum UIBackgroundType {
+	Dark,
+	Light
+}

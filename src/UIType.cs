@@ -1,0 +1,9 @@
+/// <summary>
+/// The screens that UIController shows.
+/// </summary>
+public enum UIType {
+	Home,
+	Settings,
+	Informations,
+	Challenge
+}
