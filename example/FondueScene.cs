@@ -281,7 +281,12 @@ public class FondueScene {
 		switch( words[0] ) {
 
 			case "key":
-				Input.Press( Enum.Parse<KeyCode>( words[1] ) );
+				KeyCode key;
+				if( !Enum.TryParse( words[1], out key ) ) {
+					Engine.Print( "unknown key " + words[1] );
+					return;
+				}
+				Input.Press( key );
 				Engine.Frame( 0.1f );
 				return;
 
