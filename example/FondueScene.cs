@@ -276,8 +276,6 @@ public class FondueScene {
 		string[] words = pline.Split( new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries );
 		if( words.Length == 0 ) { return; }
 
-		GameObject go = words.Length > 1 ? Find( words[1] ) : null;
-
 		switch( words[0] ) {
 
 			case "key":
@@ -299,6 +297,7 @@ public class FondueScene {
 
 		}
 
+		GameObject go = words.Length > 1 ? Find( words[1] ) : null;
 		if( go == null ) {
 			Engine.Print( "no object " + ( words.Length > 1 ? words[1] : string.Empty ) );
 			return;
