@@ -48,6 +48,16 @@ public class GameController : MonoBehaviour
 		EventManager.EventSetAlarm += HandleEventSetAlarm;
 	}
 	
+	// -------------------------------------------------------------------------
+	// ONDESTROY
+	// -------------------------------------------------------------------------
+	void OnDestroy()
+	{
+		EventManager.EventShowUI -= HandleEventShowUI;
+		EventManager.EventSetTimerState -= HandleEventSetTimerState;
+		EventManager.EventSetAlarm -= HandleEventSetAlarm;
+	}
+	
 	// =========================================================================
 	// PUBLIC FUNCTION
 	// =========================================================================

@@ -44,6 +44,10 @@ public class Timer : MonoBehaviour {
 		EventManager.EventSetGameState += HandleEventSetGameState;
 	}
 
+	private void OnDestroy() {
+		EventManager.EventSetGameState -= HandleEventSetGameState;
+	}
+
 	private void HandleEventSetGameState (GameState pstate)
 	{
 		if( pstate == GameState.Idle ) {

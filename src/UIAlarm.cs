@@ -12,6 +12,10 @@ public class UIAlarm : MonoBehaviour {
 		panel.alpha = 0.0f;
 	}
 
+	private void OnDestroy() {
+		EventManager.EventSetAlarm -= HandleEventSetAlarm;
+	}
+
 	private void HandleEventSetAlarm (bool pactive) {
 
 		if( pactive ) {

@@ -20,6 +20,12 @@ public class UIBackground : MonoBehaviour {
 
 	}
 
+	private void OnDestroy() {
+
+		EventManager.EventShowBackground -= HandleEventShowBackground;
+
+	}
+
 	private void Start() {
 
 		if( translation != UIBackgroundTranslate.Idle ) {

@@ -26,6 +26,12 @@ public class UIBase : MonoBehaviour {
 
 	}
 
+	public virtual void OnDestroy() {
+
+		EventManager.EventShowUI -= HandleEventShowUI;
+
+	}
+
 	public virtual void Start() {
 	
 	}

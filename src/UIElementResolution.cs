@@ -11,6 +11,12 @@ public class UIElementResolution : MonoBehaviour {
 
 	}
 
+	protected virtual void OnDestroy () {
+
+		EventManager.EventSetUIResolution -= HandleEventSetUIResolution;
+
+	}
+
 	protected virtual void HandleEventSetUIResolution( bool pretina ) {}
 
 }

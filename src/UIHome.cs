@@ -26,6 +26,14 @@ public class UIHome : UIBase {
 
 	}
 
+	public override void OnDestroy() {
+
+		base.OnDestroy();
+		EventManager.EventSetTimerState -= HandleEventSetTimerState;
+		EventManager.EventSetAlarm -= HandleEventSetAlarm;
+
+	}
+
 	protected override void OnShow() {
 
 		base.OnShow();

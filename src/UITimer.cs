@@ -45,6 +45,12 @@ public class UITimer : MonoBehaviour {
 
 	}
 
+	private void OnDestroy () {
+
+		EventManager.EventSetTimerState -= HandleEventSetTimerState;
+
+	}
+
 	/// <summary>
 	/// Every state change resets the targets first: the logo is visible, there is no wobble, and
 	/// the star plays.
