@@ -23,7 +23,7 @@ public class GameController : MonoBehaviour
 		get { 
 			// Looks the instance up once and caches it. This stays null while no GameController
 			// exists in the scene.
-			if (instance == null) instance = FindObjectOfType<GameController>() as GameController;
+			if (instance == null) instance = FindObjectOfType<GameController>();
 			return instance; 
 		}
 	}

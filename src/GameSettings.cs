@@ -31,7 +31,7 @@ public class GameSettings : MonoBehaviour
 	// =========================================================================
 	public static GameSettings Instance {
 		get { 
-			if (instance == null) instance = FindObjectOfType<GameSettings>() as GameSettings;
+			if (instance == null) instance = FindObjectOfType<GameSettings>();
 			return instance; 
 		}
 	}
@@ -77,7 +77,7 @@ public class GameSettings : MonoBehaviour
 	void Awake()
 	{
 		// Stops the screen from dimming for as long as the app runs.
-		Screen.sleepTimeout = (int)SleepTimeout.NeverSleep;
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 		Load();
 	}
 	
